@@ -13,8 +13,8 @@ namespace EnterpriseBiometricApp
     public static class DB
     {
         //  Fixed Key & IV (must match the one used in encryptor)
-        static string key = "BASE64_AES_KEY_PLACEHOLDER";
-        static string iv = "BASE64_AES_IV_PLACEHOLDER";
+        static string key = "4VYYnp5PWRz4VD7TWQoWaz9MXaACudoKkS6Kdb4s8Ho=";
+        static string iv = "ETNBkX41MRkuPpLjQmJoDA==";
 
         //  Read encrypted string from the application config
         static string _Conn = ConfigurationManager.ConnectionStrings["BiometricDB"].ConnectionString;

@@ -12,7 +12,7 @@ using SecuGen.FDxSDKPro.Windows;
 
 namespace PELRANIA
 {
-    public partial class Form1 : Form
+    public partial class uc_CandiateList : UserControl
     {
         // SecuGen Fingerprint Manager Object
         private SGFingerPrintManager m_FPM;
@@ -23,7 +23,7 @@ namespace PELRANIA
         private Int32 imgWidth;
         private Int32 imgHeight;
 
-        public Form1()
+        public uc_CandiateList()
         {   
             InitializeComponent();
         }
@@ -226,7 +226,7 @@ namespace PELRANIA
             }
         }
 
-        private void MarkAttendanceInDb(string rollNo)
+        internal static void MarkAttendanceInDb(string rollNo)
         {
             try
             {

@@ -1,6 +1,6 @@
 namespace PELRANIA
 {
-    partial class Form1
+    partial class uc_CandiateList
     {
         /// <summary>
         /// Required designer variable.
@@ -177,7 +177,7 @@ namespace PELRANIA
             this.lblFatherName.TabIndex = 3;
             this.lblFatherName.TextAlign = System.Drawing.ContentAlignment.BottomCenter;
             // 
-            // Form1
+            // uc_CandiateList
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(9F, 20F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
@@ -192,7 +192,7 @@ namespace PELRANIA
             this.Controls.Add(this.btnRegister);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.txtRollNo);
-            this.Name = "Form1";
+            this.Name = "uc_CandiateList";
             this.Text = "Form1";
             this.Load += new System.EventHandler(this.Form1_Load);
             ((System.ComponentModel.ISupportInitialize)(this.leftThumb)).EndInit();

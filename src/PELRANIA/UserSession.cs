@@ -1,0 +1,7 @@
+namespace PELRANIA
+{
+    public static class UserSession
+    {
+        public static string Username { get; set; }
+    }
+}
