@@ -3,7 +3,6 @@
 # Xvfb. ./run.sh start: builds, starts the stand-in unless port 1433 answers, runs the program on $DISPLAY.
 set -euo pipefail
 cd "$(dirname "$0")"
-export MONO_IOMAP=all
 export SGFPM_SENSOR_IMAGE="${SGFPM_SENSOR_IMAGE:-/tmp/finger.raw}"
 standin=(dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll db/schema.sql stubs/SqlServer/sample-data.sql)
 
@@ -30,6 +29,8 @@ dotnet build --nologo -v q
 
 case "${1:-}" in
 test)
+    # The tests put their own fingers on a sensor file of their own.
+    export SGFPM_SENSOR_IMAGE=/tmp/pelrania-test-sensor.raw
     # A fresh database for every run: stop a stand-in left by 'start'.
     pkill -f 'SqlServer/bin/Debug/net10.0/SqlServer.dll' || true
     while port_answers; do sleep 0.2; done
