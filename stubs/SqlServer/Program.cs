@@ -20,7 +20,7 @@ static class SqlServerStandIn
     static readonly Dictionary<string, string> Procedures = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
     static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
 
-    enum Kind { Int, Float, Date, Text, Binary }
+    enum Kind { Int, Date, Text, Binary }
 
     class ResultSet
     {
@@ -107,7 +107,6 @@ static class SqlServerStandIn
     {
         if (declared.Contains("DATE")) return Kind.Date;
         if (value is long) return Kind.Int;
-        if (value is double) return Kind.Float;
         if (value is byte[]) return Kind.Binary;
         if (value != null || declared.Contains("CHAR") || declared.Contains("TEXT")) return Kind.Text;
         return declared.Contains("INT") ? Kind.Int : Kind.Binary;
@@ -281,7 +280,6 @@ static class SqlServerStandIn
             switch (set.Kinds[i])
             {
                 case Kind.Int: w.Write(new byte[] { 0x26, 8 }); break;
-                case Kind.Float: w.Write(new byte[] { 0x6D, 8 }); break;
                 case Kind.Date: w.Write(new byte[] { 0x6F, 8 }); break;
                 case Kind.Text: w.Write((byte)0xE7); w.Write((ushort)8000); w.Write(Collation); break;
                 case Kind.Binary: w.Write((byte)0xA5); w.Write((ushort)8000); break;
@@ -299,9 +297,6 @@ static class SqlServerStandIn
                 {
                     case Kind.Int:
                         if (isNull) w.Write((byte)0); else { w.Write((byte)8); w.Write(Convert.ToInt64(v)); }
-                        break;
-                    case Kind.Float:
-                        if (isNull) w.Write((byte)0); else { w.Write((byte)8); w.Write(Convert.ToDouble(v)); }
                         break;
                     case Kind.Date:
                         if (isNull) { w.Write((byte)0); break; }

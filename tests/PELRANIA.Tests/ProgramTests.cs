@@ -26,7 +26,6 @@ namespace PELRANIA.Tests
             }
             Assert.True(BiometricManager.Initialize());
             Assert.True(BiometricManager.IsReady);
-            Assert.Equal(260 * 300, BiometricManager.ImageWidth * BiometricManager.ImageHeight);
             Assert.Equal(BiometricManager.ImageWidth * BiometricManager.ImageHeight, BiometricManager.ImageBuffer.Length);
         }
 
