@@ -44,8 +44,7 @@ namespace PELRANIA
         }
 
         /// <summary>
-        /// Every exception is swallowed, so an empty list can mean no papers or a failure. Rows
-        /// read before a failure stay in the list.
+        /// Errors reach the caller, so an empty list means no papers today.
         /// </summary>
         public List<Paper> GetTodaysPaper()
         {
@@ -71,7 +70,7 @@ namespace PELRANIA
                                     p.PaperCode = reader["PaperCode"]?.ToString();
                                     // This overwrites the line above, so PaperCode comes from the
                                     // Paper column. Both columns must still exist, or the indexer
-                                    // throws and the outer catch ends the read.
+                                    // throws and the error reaches the caller.
                                     p.PaperCode = reader["Paper"]?.ToString();
                                     p.DetailedCode = reader["DETAILEDCODE"]?.ToString();
                                     p.PaperName = reader["DETAILEDCODEDESCR"]?.ToString();
@@ -87,12 +86,14 @@ namespace PELRANIA
                         }
                         catch (SqlException)
                         {
+                            throw;
                         }
                     }
                 }
             }
             catch (Exception)
             {
+                throw;
             }
             return list;
         }

@@ -97,7 +97,13 @@ namespace PELRANIA
             listView1.Columns.Add("Present", 80);
             listView1.Columns.Add("Absent", 80);
 
-            LoadAttendanceSumary();
+            try { LoadAttendanceSumary(); }
+            catch (Exception ex)
+            {
+                // No partial list is left behind the warning.
+                listView1.Items.Clear();
+                MessageBox.Show("Unable to load dashboard: " + ex.Message, "Database Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
         }
 
         private void btnRefresh_Click(object sender, EventArgs e)
@@ -133,10 +139,9 @@ namespace PELRANIA
                     item.SubItems.Add(dr["TotalCandidates"].ToString());
                     item.SubItems.Add(dr["Present"].ToString());
                     item.SubItems.Add(dr["Absent"].ToString());
-                    // Convert.ToInt32 throws on a DBNull count, unlike SafeInt. Nothing here
-                    // catches that, so the exception leaves the Load handler.
-                    int total = Convert.ToInt32(dr["TotalCandidates"]);
-                    int present = Convert.ToInt32(dr["Present"]);
+                    // SafeInt reads a DBNull count as 0.
+                    int total = SafeInt(dr, "TotalCandidates");
+                    int present = SafeInt(dr, "Present");
 
                     if (present < total)
                     {

@@ -21,7 +21,16 @@ namespace PELRANIA
 
         private void ucMarkAttendance_Load(object sender, EventArgs e)
         {
-            List<Paper> papers = db.GetTodaysPaper();
+            List<Paper> papers;
+            try
+            {
+                papers = db.GetTodaysPaper();
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Database Error: " + ex.Message);
+                return;
+            }
             lblTodaysPaper.Text = papers.Count == 0 ? "No paper today."
                 : string.Join(Environment.NewLine, papers.Select(p => p.PaperCode + " - " + p.PaperName + "  (" + p.PaperTime + ")"));
         }
@@ -129,7 +138,7 @@ namespace PELRANIA
             }
 
             dgvCandidate.DataSource = new List<CandidateDetail> { candidate };
-            uc_CandiateList.MarkAttendanceInDb(candidate.RollNo);
+            if (!uc_CandiateList.MarkAttendanceInDb(candidate.RollNo)) return;
             MessageBox.Show($"Attendance marked for Roll No: {candidate.RollNo}\nMatched Side: {candidate.ThumbMatched} Thumb");
         }
     }

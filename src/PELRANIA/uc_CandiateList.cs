@@ -80,7 +80,7 @@ namespace PELRANIA
             if (rightTemplate == null) return;
 
             // DB Save
-            SaveStudentTemplates(rollNo, leftTemplate, rightTemplate);
+            if (!SaveStudentTemplates(rollNo, leftTemplate, rightTemplate)) return;
             MessageBox.Show("Student Registered Successfully!");
             ResetForm();
         }
@@ -149,15 +149,16 @@ namespace PELRANIA
 
             // 4. PictureBox mein set karein
             targetBox.SizeMode = PictureBoxSizeMode.Zoom;
+            if (targetBox.Image != null) targetBox.Image.Dispose();
             targetBox.Image = bmp;
             targetBox.Refresh();
         }
 
         /// <summary>
         /// Inserts one row with both templates. Exceptions are shown in a message box and not
-        /// rethrown.
+        /// rethrown; false is then returned.
         /// </summary>
-        private void SaveStudentTemplates(string rollNo, byte[] leftTemplate, byte[] rightTemplate)
+        private bool SaveStudentTemplates(string rollNo, byte[] leftTemplate, byte[] rightTemplate)
         {
             try
             {
@@ -174,10 +175,11 @@ namespace PELRANIA
                         cmd.Parameters.AddWithValue("@Left", leftTemplate);
                         cmd.Parameters.AddWithValue("@Right", rightTemplate);
                         cmd.ExecuteNonQuery();
+                        return true;
                     }
                 }
             }
-            catch (Exception ex) { MessageBox.Show("Database Error: " + ex.Message); }
+            catch (Exception ex) { MessageBox.Show("Database Error: " + ex.Message); return false; }
         }
 
         /// <summary>
@@ -187,16 +189,17 @@ namespace PELRANIA
         private void btnMarkAttendance_Click_1(object sender, EventArgs e)
         {
             // 1. Purana display saaf karein
-            leftThumb.Image = null;
-            rightThumb.Image = null;
+            if (leftThumb.Image != null) { leftThumb.Image.Dispose(); leftThumb.Image = null; }
+            if (rightThumb.Image != null) { rightThumb.Image.Dispose(); rightThumb.Image = null; }
 
             byte[] capturedLeft = CaptureFingerprint(leftThumb);
             if (capturedLeft == null) return;
 
             // 2. Matching function mein matchedSide ka hisaab handle karein
             string matchedSide;
-            // matchedSide stays empty when no row matches.
+            // matchedSide stays empty when no row matches, and is null when the scan fails.
             string rollNo = MatchFingerprint(capturedLeft, out matchedSide);
+            if (matchedSide == null) return;
 
             if (!string.IsNullOrEmpty(rollNo))
             {
@@ -211,12 +214,12 @@ namespace PELRANIA
                 else if (matchedSide == "RIGHT")
                 {
                     ShowFingerprintImage(rightThumb);
-                    leftThumb.Image = null;
+                    if (leftThumb.Image != null) { leftThumb.Image.Dispose(); leftThumb.Image = null; }
                 }
 
                 // No check for an existing row, so every successful scan adds a new attendance
                 // record.
-                MarkAttendanceInDb(rollNo);
+                if (!MarkAttendanceInDb(rollNo)) return;
                 MessageBox.Show($"Match Found! Roll No: {rollNo}\nMatched Side: {matchedSide} Thumb");
             }
             else
@@ -226,7 +229,7 @@ namespace PELRANIA
             }
         }
 
-        internal static void MarkAttendanceInDb(string rollNo)
+        internal static bool MarkAttendanceInDb(string rollNo)
         {
             try
             {
@@ -242,14 +245,15 @@ namespace PELRANIA
                     cmd.Parameters.AddWithValue("@Date", DateTime.Now.Date);
                     cmd.Parameters.AddWithValue("@Time", DateTime.Now);
                     cmd.ExecuteNonQuery();
+                    return true;
                 }
             }
-            catch (Exception ex) { MessageBox.Show(ex.Message); }
+            catch (Exception ex) { MessageBox.Show(ex.Message); return false; }
         }
 
         /// <summary>
         /// Scans every candidate, checking left before right, and the first match in read order
-        /// wins. A DBNull thumb makes the cast throw, which ends the scan with null.
+        /// wins. A DBNull thumb makes the cast throw, which ends the scan with null and a null side.
         /// </summary>
         private string MatchFingerprint(byte[] capturedTemplate, out string matchedSide)
         {
@@ -285,7 +289,7 @@ namespace PELRANIA
                     }
                 }
             }
-            catch (Exception ex) { MessageBox.Show(ex.Message); }
+            catch (Exception ex) { MessageBox.Show(ex.Message); matchedSide = null; }
             return null;
         }
 

@@ -2,7 +2,9 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using EnterpriseBiometricApp;
 using Xunit;
 
 namespace PELRANIA.Tests
@@ -76,6 +78,13 @@ namespace PELRANIA.Tests
                 Assert.Equal(1L, Ui.Scalar("SELECT COUNT(*) FROM Candidates WHERE RollNo = @RollNo AND LeftThumb <> RightThumb", "@RollNo", "2001"));
                 Assert.Equal("", Ui.Find<TextBox>(page, "txtRollNo").Text);
 
+                // Registering the roll number again fails, and is not reported as done.
+                Ui.Find<TextBox>(page, "txtRollNo").Text = "2001";
+                texts = Ui.Click(page, "btnRegister", text => Ui.PutFinger(text.Contains("LEFT") ? left : right));
+                Assert.StartsWith("Database Error: ", texts.Last());
+                Assert.DoesNotContain("Student Registered Successfully!", texts);
+                Assert.Equal("2001", Ui.Find<TextBox>(page, "txtRollNo").Text);
+
                 Ui.PutFinger(right);
                 Assert.Equal(new[] { "Match Found! Roll No: 2001\nMatched Side: RIGHT Thumb" }, Ui.Click(page, "btnMarkAttendance"));
                 Assert.NotNull(Ui.Find<PictureBox>(page, "rightThumb").Image);
@@ -148,6 +157,32 @@ namespace PELRANIA.Tests
                 Assert.Equal(new[] { "Fetch a candidate's record first." }, Ui.Click(page, "btnVerify"));
                 form.Close();
             });
+        }
+
+        [Fact]
+        public void DashboardAndMarkAttendancePage_SayWhenTheDatabaseCannotBeReached()
+        {
+            FieldInfo conn = typeof(DB).GetField("_Conn", BindingFlags.NonPublic | BindingFlags.Static);
+            object saved = conn.GetValue(null);
+            Func<string, string> secret = name => (string)typeof(DB).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            conn.SetValue(null, Ui.Encrypt("Data Source=127.0.0.1,1;Connect Timeout=2", secret("key"), secret("iv")));
+            try
+            {
+                Ui.Run(() =>
+                {
+                    Form main = null;
+                    Assert.StartsWith("Unable to load dashboard: ", Assert.Single(Ui.Answer(() => main = Ui.Show(new MainForm()))));
+                    Assert.Empty(Ui.Find<ListView>(main, "listView1").Items);
+                    main.Close();
+                    Form form = null;
+                    Assert.StartsWith("Database Error: ", Assert.Single(Ui.Answer(() => form = Ui.Show(new ucMarkAttendance()))));
+                    form.Close();
+                });
+            }
+            finally
+            {
+                conn.SetValue(null, saved);
+            }
         }
 
         [Fact]

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Security.Cryptography;
-using System.Text;
 using EnterpriseBiometricApp;
 using Xunit;
 
@@ -46,10 +45,7 @@ namespace PELRANIA.Tests
         {
             byte[] key = Enumerable.Range(1, 32).Select(i => (byte)i).ToArray(), iv = new byte[16];
             const string text = "Data Source=127.0.0.1,1433;Initial Catalog=BiometricDB";
-            string cipher;
-            using (Aes aes = Aes.Create())
-            using (ICryptoTransform encryptor = aes.CreateEncryptor(key, iv))
-                cipher = Convert.ToBase64String(encryptor.TransformFinalBlock(Encoding.UTF8.GetBytes(text), 0, text.Length));
+            string cipher = Ui.Encrypt(text, Convert.ToBase64String(key), Convert.ToBase64String(iv));
 
             Assert.Equal(text, DB.Decrypt(cipher, Convert.ToBase64String(key), Convert.ToBase64String(iv)));
             string wrongKey = Convert.ToBase64String(key.Reverse().ToArray());

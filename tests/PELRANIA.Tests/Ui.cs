@@ -5,6 +5,8 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using EnterpriseBiometricApp;
@@ -53,7 +55,11 @@ namespace PELRANIA.Tests
 
         /// <summary>Clicks the button and answers every message box it opens: notes the text, lets
         /// onMessage act on it, then presses OK. Returns the texts in order.</summary>
-        public static List<string> Click(Control parent, string button, Action<string> onMessage = null)
+        public static List<string> Click(Control parent, string button, Action<string> onMessage = null) =>
+            Answer(() => Find<Button>(parent, button).PerformClick(), onMessage);
+
+        /// <summary>Does the action and answers every message box it opens, as Click does.</summary>
+        public static List<string> Answer(Action action, Action<string> onMessage = null)
         {
             var texts = new List<string>();
             FieldInfo textField = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic)
@@ -71,7 +77,7 @@ namespace PELRANIA.Tests
                 }
             };
             timer.Start();
-            Find<Button>(parent, button).PerformClick();
+            action();
             Application.DoEvents();
             timer.Stop();
             timer.Dispose();
@@ -100,6 +106,13 @@ namespace PELRANIA.Tests
             byte[] template = new byte[size];
             Assert.Equal(0, BiometricManager.Scanner.CreateTemplate(BiometricManager.ImageBuffer, template));
             return template;
+        }
+
+        public static string Encrypt(string text, string key, string iv)
+        {
+            using (Aes aes = Aes.Create())
+            using (ICryptoTransform encryptor = aes.CreateEncryptor(Convert.FromBase64String(key), Convert.FromBase64String(iv)))
+                return Convert.ToBase64String(encryptor.TransformFinalBlock(Encoding.UTF8.GetBytes(text), 0, text.Length));
         }
 
         public static object Scalar(string sql, params object[] nameValues)
