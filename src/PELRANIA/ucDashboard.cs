@@ -97,7 +97,7 @@ namespace PELRANIA
             listView1.Columns.Add("Present", 80);
             listView1.Columns.Add("Absent", 80);
 
-            try { LoadAttendanceSumary(); }
+            try { LoadAttendanceSummary(); }
             catch (Exception ex)
             {
                 // No partial list is left behind the warning.
@@ -112,7 +112,7 @@ namespace PELRANIA
             LoadSummary(username);
         }
 
-        private void LoadAttendanceSumary()
+        private void LoadAttendanceSummary()
         {
             using (SqlConnection con = EnterpriseBiometricApp.DB.Get())
             {

@@ -193,8 +193,7 @@ namespace PELRANIA
             this.Controls.Add(this.label1);
             this.Controls.Add(this.txtRollNo);
             this.Name = "uc_CandiateList";
-            this.Text = "Form1";
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.uc_CandiateList_Load);
             ((System.ComponentModel.ISupportInitialize)(this.leftThumb)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.rightThumb)).EndInit();
             this.panelDetails.ResumeLayout(false);

@@ -28,7 +28,7 @@ namespace PELRANIA
             InitializeComponent();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void uc_CandiateList_Load(object sender, EventArgs e)
         {
             m_FPM = new SGFingerPrintManager();
             Int32 iError = m_FPM.Init(SGFPMDeviceName.DEV_AUTO);
