@@ -84,7 +84,6 @@ namespace PELRANIA
 
         private void ucDashboard_Load(object sender, EventArgs e)
         {
-            string username = UserSession.Username ?? string.Empty;
             listView1.View = View.Details;
             listView1.FullRowSelect = true;
             listView1.GridLines = true;
@@ -166,8 +165,7 @@ namespace PELRANIA
         {
             try
             {
-                string cs = EnterpriseBiometricApp.DB.Conn;
-                using (SqlConnection con = new SqlConnection(cs))
+                using (SqlConnection con = new SqlConnection(EnterpriseBiometricApp.DB.Conn))
                 using (SqlCommand cmd = new SqlCommand("sp_GetAttendanceHistory", con))
                 {
                     cmd.CommandType = CommandType.StoredProcedure;

@@ -162,9 +162,7 @@ namespace PELRANIA
         {
             try
             {
-                string conn = "";
-                conn = DB.Conn;
-                using (SqlConnection con = new SqlConnection(conn))
+                using (SqlConnection con = new SqlConnection(DB.Conn))
                 {
                     con.Open();
                     // Ensure your table has LeftThumb and RightThumb as VARBINARY
@@ -233,9 +231,7 @@ namespace PELRANIA
         {
             try
             {
-                string conn = "";
-                conn = DB.Conn;
-                using (SqlConnection con = new SqlConnection(conn))
+                using (SqlConnection con = new SqlConnection(DB.Conn))
                 {
                     con.Open();
                     string query = "INSERT INTO Attendance (RollNo, AttendanceDate, AttendanceTime) VALUES (@RollNo, @Date, @Time)";
@@ -260,9 +256,7 @@ namespace PELRANIA
             matchedSide = ""; // Initialize kiya gaya hai
             try
             {
-                string conn = "";
-                conn = DB.Conn;
-                using (SqlConnection con = new SqlConnection(conn))
+                using (SqlConnection con = new SqlConnection(DB.Conn))
                 {
                     con.Open();
                     SqlCommand cmd = new SqlCommand("SELECT RollNo, LeftThumb, RightThumb FROM Candidates", con);
@@ -326,7 +320,7 @@ namespace PELRANIA
             // again.
             bool isFetched = FetchCandidateData(rollNo);
 
-            if (isFetched == true)
+            if (isFetched)
             {
                 btnRegister.Enabled = true;
                 
@@ -347,9 +341,7 @@ namespace PELRANIA
         {
             try
             {
-                string conn = "";
-                conn = DB.Conn;
-                using (SqlConnection con = new SqlConnection(conn))
+                using (SqlConnection con = new SqlConnection(DB.Conn))
                 {
                     con.Open();
 
